@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Threading;
-using DevExpress.Utils;
 using HomeInventoryChecklist.Core;
 
 namespace HomeInventoryChecklist
