@@ -16,19 +16,69 @@ namespace HomeInventoryChecklist
             ClientSize = new Size(600, 400);
             gridControl.Dock = DockStyle.Fill;
             Controls.Add(gridControl);
-            Load += (sender, e) => LoadItems();
+            ToolStrip toolStrip = new ToolStrip();
+            toolStrip.Items.Add("Add", null, (sender, e) => Run(() => ShowItem(0)));
+            toolStrip.Items.Add("Edit", null, (sender, e) => Run(EditItem));
+            toolStrip.Items.Add("Delete", null, (sender, e) => Run(DeleteItem));
+            Controls.Add(toolStrip);
+            Load += (sender, e) => Run(LoadItems);
         }
 
-        private void LoadItems()
+        /// <summary>
+        /// Shows an ApplicationException from PropertyDb to the user.
+        /// </summary>
+        private static void Run(Action action)
         {
             try
             {
-                gridControl.DataSource = PropertyDb.GetItems();
+                action();
             }
             catch (ApplicationException ex)
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        private void LoadItems()
+        {
+            gridControl.DataSource = PropertyDb.GetItems();
+        }
+
+        private void ShowItem(int itemId)
+        {
+            using (FormItem form = new FormItem(itemId))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK)
+                    LoadItems();
+            }
+        }
+
+        private void EditItem()
+        {
+            int id = Common.GetGridRowId(gridControl, "Id");
+            if (PropertyDb.GetItemById(id).Rows.Count > 0)
+                ShowItem(id);
+        }
+
+        private void DeleteItem()
+        {
+            int id = Common.GetGridRowId(gridControl, "Id");
+            if (id > 0 && MessageBox.Show("Delete this item?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                PropertyDb.DeleteItem(id);
+                LoadItems();
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == NativeMethods.WM_SHOWME)
+            {
+                if (WindowState == FormWindowState.Minimized)
+                    WindowState = FormWindowState.Normal;
+                Activate();
+            }
+            base.WndProc(ref m);
         }
     }
 }
