@@ -12,7 +12,7 @@ namespace HomeInventoryChecklist.Core {
             GridView view = (GridView)gridControl.FocusedView;
 
             int id = fieldName == string.Empty ?
-                Convert.ToInt32(rowHandle > 0 ? view.GetRowCellValue(rowHandle, "Id").ToString() : view.GetRowCellValue(view.FocusedRowHandle, "Id").ToString()) :
+                Convert.ToInt32(rowHandle > 0 ? view.GetRowCellValue(rowHandle, "Id").ToString() : view.FocusedRowHandle >= 0 ? view.GetRowCellValue(view.FocusedRowHandle, "Id").ToString() : "0") :
                 Convert.ToInt32(rowHandle > 0 ? view.GetRowCellValue(rowHandle, fieldName).ToString() : view.FocusedRowHandle >= 0 ? view.GetRowCellValue(view.FocusedRowHandle, fieldName).ToString(): "0");
             return id;
         }

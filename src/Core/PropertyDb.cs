@@ -10,8 +10,8 @@ namespace HomeInventoryChecklist.Core {
     /// </summary>
     public class PropertyDb {
         /// <summary>
-        /// With editMode false this always returns 0, because the scalar from the INSERT is never
-        /// assigned to result; in edit mode it returns itemDetails.Id whether or not a row matched.
+        /// With editMode false this returns the new item's Id; in edit mode it returns itemDetails.Id
+        /// whether or not a row matched.
         /// </summary>
         public static int InsertItem(ItemDetails itemDetails, bool editMode) {
             string sql;
@@ -49,6 +49,7 @@ namespace HomeInventoryChecklist.Core {
                     }
                     else {
                         object oId = command.ExecuteScalar();
+                        result = (int)connection.LastInsertRowId;
                     }
 
                     return result;

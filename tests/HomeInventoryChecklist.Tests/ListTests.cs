@@ -57,6 +57,7 @@ namespace HomeInventoryChecklist.Tests
                 PropertyDb.DeleteItem(2);
                 form.gridControl.DataSource = PropertyDb.GetItems();
                 Assert.Equal(0, Common.GetGridRowId(form.gridControl, "Id"));
+                Assert.Equal(0, Common.GetGridRowId(form.gridControl));
             }
         }
     }
