@@ -48,7 +48,7 @@ namespace HomeInventoryChecklist.Core {
                         result = itemDetails.Id;
                     }
                     else {
-                        object oId = command.ExecuteScalar();
+                        command.ExecuteScalar();
                         result = (int)connection.LastInsertRowId;
                     }
 
